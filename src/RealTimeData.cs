@@ -1,0 +1,42 @@
+using UnityEngine;
+using TMPro;
+
+/// <summary>
+/// Shows speed, height and distance for the projectile set through SetCurrentProjectile.
+/// </summary>
+public class RealTimeData : MonoBehaviour
+{
+    public ProjectileController projectilePrefab;
+    public TMP_Text velocityText;
+    public TMP_Text heightText;
+    public TMP_Text distanceText;
+
+    private ProjectileController currentProjectile;
+
+    void Update()
+    {
+        // Nothing is shown until a projectile is assigned; a destroyed projectile compares equal
+        // to null in Unity.
+        if (currentProjectile != null)
+        {
+            // Calcular a velocidade total
+            Vector2 totalVelocity = new Vector2(
+                currentProjectile.initialVelocity * Mathf.Cos(currentProjectile.launchAngle * Mathf.Deg2Rad),
+                currentProjectile.initialVelocity * Mathf.Sin(currentProjectile.launchAngle * Mathf.Deg2Rad) - currentProjectile.gravity * Time.time);
+
+            // Atualizar as informações em tempo real
+            velocityText.text = "Velocity: " + totalVelocity.magnitude.ToString("F2") + " m/s";
+            // Height and distance are raw world coordinates, not offsets from the launch point.
+            heightText.text = "Height: " + currentProjectile.transform.position.y.ToString("F2") + " m";
+            distanceText.text = "Distance: " + currentProjectile.transform.position.x.ToString("F2") + " m";
+        }
+    }
+
+    /// <summary>
+    /// Passing null stops the readouts from updating; the last values stay on screen.
+    /// </summary>
+    public void SetCurrentProjectile(ProjectileController projectile)
+    {
+        currentProjectile = projectile;
+    }
+}

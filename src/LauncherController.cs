@@ -13,6 +13,7 @@ public class LauncherController : MonoBehaviour
     public TMP_InputField windYInput;
     public Transform launchPosition;
     public TrajectoryVisualizer trajectoryVisualizer;
+    public RealTimeData realTimeData;
 
     public void LaunchProjectile()
     {
@@ -33,5 +34,6 @@ public class LauncherController : MonoBehaviour
 
         // Atualizar a visualização da trajetória
         trajectoryVisualizer.SetProjectilePrefab(projectile);
+        realTimeData.SetCurrentProjectile(projectile);
     }
 }

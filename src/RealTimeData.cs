@@ -12,6 +12,7 @@ public class RealTimeData : MonoBehaviour
     public TMP_Text distanceText;
 
     private ProjectileController currentProjectile;
+    private float launchTime;
 
     void Update()
     {
@@ -20,9 +21,10 @@ public class RealTimeData : MonoBehaviour
         if (currentProjectile != null)
         {
             // Calcular a velocidade total
+            float flightTime = Time.time - launchTime;
             Vector2 totalVelocity = new Vector2(
-                currentProjectile.initialVelocity * Mathf.Cos(currentProjectile.launchAngle * Mathf.Deg2Rad),
-                currentProjectile.initialVelocity * Mathf.Sin(currentProjectile.launchAngle * Mathf.Deg2Rad) - currentProjectile.gravity * Time.time);
+                currentProjectile.initialVelocity * Mathf.Cos(currentProjectile.launchAngle * Mathf.Deg2Rad) + currentProjectile.windForce.x * flightTime,
+                currentProjectile.initialVelocity * Mathf.Sin(currentProjectile.launchAngle * Mathf.Deg2Rad) + (currentProjectile.windForce.y - currentProjectile.gravity) * flightTime);
 
             // Atualizar as informações em tempo real
             velocityText.text = "Velocity: " + totalVelocity.magnitude.ToString("F2") + " m/s";
@@ -38,5 +40,6 @@ public class RealTimeData : MonoBehaviour
     public void SetCurrentProjectile(ProjectileController projectile)
     {
         currentProjectile = projectile;
+        launchTime = Time.time;
     }
 }

@@ -51,7 +51,7 @@ public class TrajectoryVisualizer : MonoBehaviour
             }
         }
 
-        // Ajuste crítico: Configurar o LineRenderer para exibir apenas pontos válidos
+        // Configurar o LineRenderer para exibir apenas pontos válidos
         lineRenderer.positionCount = actualPoints;
 
         return points;
